@@ -11,6 +11,7 @@ public static class Scenes
 	public static void Register ()
 	{
 		Engine.scenes["Splash"] = Splash;
+		foreach (string level in new[] { "Level1", "Level2", "Level3" }) Engine.scenes[level] = Level;
 	}
 
 	static void Splash ()
@@ -19,6 +20,115 @@ public static class Scenes
 		GameObject splash = Obj("Splash");
 		Add<GUITexture>(splash).texture = Tex("splash");
 		Add<Splash>(splash);
+	}
+
+	static void Level ()
+	{
+		Add<CameraSwitch>(Begin());
+		Add<GoogleAnalytics>(Obj("GoogleAnalytics"));
+		Simon simon = Add<Simon>(Obj("Simon"));
+		BeatManager beat = Add<BeatManager>(Obj("BeatManager"));
+		Speaker(beat.gameObject, "music" + stages[Application.loadedLevelName[5] - '1'], 60).loop = true;
+		SoundManager sound = Add<SoundManager>(Obj("SoundManager"));
+		Speaker(sound.gameObject, null, 0);
+		sound.sonido1 = Clip("boton1");
+		sound.sonido2 = Clip("boton2");
+		sound.sonido3 = Clip("boton3");
+		sound.fail = Clip("fail");
+		sound.gato1 = Clip("miau1");
+		sound.gato2 = Clip("miau2");
+		sound.gato3 = Clip("miau3");
+		sound.gato4 = Clip("miau4");
+		sound.purr = Clip("purr");
+		GUIManager gui = Add<GUIManager>(Obj("GUIManager"));
+		ScoreManager score = Add<ScoreManager>(Obj("ScoreManager"));
+		ControlManager control = Add<ControlManager>(Obj("ControlManager"));
+		ChartboostAdLevels ads = Add<ChartboostAdLevels>(Obj("Ads"));
+
+		GameObject instructor = Obj("GatoInstructor", -4);
+		Add<Animator>(instructor);
+		GameObject instructorFace = Obj("CaraInstructor", -4, 1, 0, instructor);
+		Add<Renderer>(instructorFace).material = Mat("caraInstructor", "whiteNormal");
+		Blink blink = Add<Blink>(instructorFace);
+		blink.normal = Tex("whiteNormal");
+		blink.parpadeo = Tex("whiteBlink");
+		GameObject player = Obj("GatoPlayer");
+		Add<Animator>(player);
+		Speaker(player, "miau", 1);
+		CatClick catClick = Add<CatClick>(player);
+		catClick.expresion = Face(Obj("CaraPlayer", 0, 1, 0, player));
+
+		simon.beatManager = beat;
+		simon.soundManager = sound;
+		simon.guiManager = gui;
+		simon.controlManager = control;
+		simon.expresionManager = catClick.expresion;
+		simon.espera = 0.2f;
+		simon.numeroDeSecuencias = 4;
+		simon.scoreManager = score;
+		simon.gatoInstructor = Add<AnimationManager>(instructor);
+		simon.gatoPlayer = Add<AnimationManager>(player);
+		simon.numVidas = 3;
+		string[] moves = { "left", "center", "right" };
+		control.botones = new AnimacionBotones[3];
+		for (int i = 0; i < 3; i++)
+		{
+			control.botones[i] = Add<AnimacionBotones>(Sprite("Boton" + i, moves[i], 2 * i - 2, -3).gameObject);
+			control.botones[i].sonido = sound;
+			control.botones[i].beat = beat;
+			control.botones[i].comando = i;
+			control.botones[i].factorCrecimiento = 1;
+		}
+		simon.botonesIA = control.botones.Select(b => b.gameObject).ToArray();
+		control.simon = simon;
+		control.animManager = simon.gatoPlayer;
+		score.guiManager = gui;
+		ads.guiManager = gui;
+
+		beat.musicBase = 4;
+		beat.step = 4;
+		beat.bpm = beat.bpmOri = 110;
+		beat.increaseBPM = 10;
+		beat.sonido = sound;
+		beat.juego = simon;
+
+		gui.adsLevel = ads;
+		gui.simon = simon;
+		gui.beatManager = beat;
+		gui.score = Label("Score", "0", -6, 4);
+		gui.highScore = Label("HighScore", "0", 6, 4);
+		gui.message = Label("Message", "", 0, 3);
+		gui.multiplier = Sprite("Multiplier", "x1", -6, 3);
+		gui.multSprites = Enumerable.Range(1, 9).Select(n => "x" + n).ToArray();
+		gui.multTexture = gui.multSprites.Select(Tex).ToArray();
+		gui.Vida = Tex("vida");
+		gui.vida1 = Sprite("Vida1", "vida", 4, 3).gameObject;
+		gui.vida2 = Sprite("Vida2", "vida", 5, 3).gameObject;
+		gui.vida3 = Sprite("Vida3", "vida", 6, 3).gameObject;
+		gui.overlay = Sprite("Overlay", "overlay", 0, 0, null, false).gameObject;
+		gui.gameOverLayer = Obj("GameOver", 0, 0, 0, null, false);
+		gui.coinsAdded = Label("CoinsAdded", "+ ", 1, 1, gui.gameOverLayer);
+		gui.coinsTotal = Label("CoinsTotal", "= ", 1, 0, gui.gameOverLayer);
+		gui.scoreNumberGo = Label("ScoreNumberGo", "", -1, 1, gui.gameOverLayer);
+		gui.highScoreNumberGo = Label("HighScoreNumberGo", "", -1, 0, gui.gameOverLayer);
+		gui.home = NguiButton("Home", -2, -2, gui.gameOverLayer, gui.HomeTouch);
+		gui.replay = NguiButton("Replay", 0, -2, gui.gameOverLayer, gui.ReplayTouch);
+		gui.adsButton = NguiButton("AdsButton", 2, -2, gui.gameOverLayer, gui.AdvertizingTouch, null, false);
+	}
+
+	/// <summary>The player's face: five faces (blink, happy, purr, surprise, normal) for each coat.</summary>
+	static ExpresionManager Face (GameObject go)
+	{
+		Add<Renderer>(go).material = Mat("cara", "whiteNormal");
+		ExpresionManager face = Add<ExpresionManager>(go);
+		Func<string, Texture[]> faces = coat => new[] { "Blink", "Happy", "Purr", "Surprise", "Normal" }.Select(f => Tex(coat + f)).ToArray();
+		face.birmanTexture = faces("birman");
+		face.persianTextura = faces("persian");
+		face.whiteTextura = faces("white");
+		face.desertTextura = faces("desert");
+		face.medievalTextura = faces("medieval");
+		face.astronautTextura = faces("astronaut");
+		return face;
 	}
 
 	static GameObject Begin ()
@@ -54,10 +164,15 @@ public static class Scenes
 		return new Material { name = name, mainTexture = texture == null ? null : Tex(texture) };
 	}
 
+	static AudioClip Clip (string name, float length = 0.5f)
+	{
+		return new AudioClip { name = name, length = length };
+	}
+
 	static AudioSource Speaker (GameObject go, string clip, float length)
 	{
 		AudioSource source = Add<AudioSource>(go);
-		source.clip = new AudioClip { name = clip, length = length };
+		source.clip = clip == null ? null : Clip(clip, length);
 		return source;
 	}
 

@@ -114,6 +114,8 @@ public class Simon : MonoBehaviour {
 
 		guiManager.Limpiar();
 		guiManager.ScoreInicio();
+		// A replay keeps the high score that the game before it may have raised.
+		_highScore = System.Math.Max(_highScore, int.Parse(guiManager.highScore.text));
 		guiManager.HighScoreInicio(_highScore);
 		guiManager.SetMultiplier(1);
 		Ready();
@@ -238,8 +240,8 @@ public class Simon : MonoBehaviour {
 				}
 				else{
 					guiManager.Ganaste();
-					// The multiplier is capped at x10.
-					if(multi<10){
+					// The multiplier is capped at x9, the last of GUIManager's nine sprites.
+					if(multi<9){
 						multi++;
 					}
 					guiManager.SetMultiplier(multi);
