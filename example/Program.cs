@@ -23,7 +23,7 @@ public static class Host
 	{
 		Scenes.Register();
 		Time.timeScale = 1;
-		Engine.Load(scene);
+		if (Engine.Load(scene)) Engine.Frame();
 	}
 
 	public static void Do (string line)

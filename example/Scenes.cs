@@ -12,6 +12,7 @@ public static class Scenes
 	{
 		Engine.scenes["Splash"] = Splash;
 		foreach (string level in new[] { "Level1", "Level2", "Level3" }) Engine.scenes[level] = Level;
+		Engine.scenes["Menu"] = Menu;
 	}
 
 	static void Splash ()
@@ -114,6 +115,110 @@ public static class Scenes
 		gui.home = NguiButton("Home", -2, -2, gui.gameOverLayer, gui.HomeTouch);
 		gui.replay = NguiButton("Replay", 0, -2, gui.gameOverLayer, gui.ReplayTouch);
 		gui.adsButton = NguiButton("AdsButton", 2, -2, gui.gameOverLayer, gui.AdvertizingTouch, null, false);
+	}
+
+	static void Menu ()
+	{
+		Begin();
+		Add<GoogleAnalytics>(Obj("GoogleAnalytics"));
+		Add<GUIAspectRatioScale>(Obj("Background", 0, 0, 5));
+		ExpresionManager face;
+		TextureSeter seter = Cat(0, out face);
+		Speaker(seter.gameObject, "miau", 1);
+		Add<CatClick>(seter.gameObject).expresion = face;
+		UIViewport viewport = Add<UIViewport>(Obj("PreviewCamera", 0, 0, -10));
+		Add<Camera>(viewport.gameObject);
+		viewport.topLeft = Obj("ViewportTopLeft", -2, 1).transform;
+		viewport.bottomRight = Obj("ViewportBottomRight", 2, -3).transform;
+		CoinManager coins = Add<CoinManager>(Obj("Coins", 6, 4));
+		coins.monedas = Add<UILabel>(coins.gameObject);
+		MenuNGUI menu = Add<MenuNGUI>(Obj("MenuNGUI"));
+		Speaker(menu.gameObject, "buy", 1);
+		menu.ad = Add<ChartboostAdMenu>(Obj("Ads"));
+		menu.ad.menu = menu;
+		menu.coinManager = coins;
+		menu.textureSeter = seter;
+		menu.gato = seter.transform;
+		menu.ShopContainer = Obj("ShopComingSoon", 0, 0, 0, null, false);
+		Add<ShopComingSoon>(menu.ShopContainer);
+		Label("ComingSoon", "Coming soon", 0, 0, menu.ShopContainer);
+		ButtonsAnim anim = Add<ButtonsAnim>(Obj("ButtonsAnim"));
+		TextureSelectorNew shop = Add<TextureSelectorNew>(Obj("Customizer"));
+		Speaker(shop.gameObject, "buy", 1);
+		shop.textureSeter = seter;
+		shop.expresion = face;
+		shop.coinManager = coins;
+
+		anim.playButton = NguiButton("Play", 0, -2, null, () => { anim.Play(); menu.Play(); menu.MoveCatToLeft(); });
+		anim.customizeButton = NguiButton("Customize", -2, -3, null, () => { anim.Customize(); menu.MoveCatUp(); });
+		NguiButton("Shop", 2, -3, null, menu.Shop);
+
+		GameObject stagePanel = Obj("Stages", 3);
+		menu.levelsNames = stages;
+		menu.levelLabel = Label("LevelLabel", "", 3, 2, stagePanel);
+		menu.levelIcon = Sprite("LevelIcon", "iconoegipto", 3, 0, stagePanel);
+		NguiButton("Pase1", 1, 0, stagePanel, menu.Pase1);
+		NguiButton("Pase2", 5, 0, stagePanel, menu.Pase2);
+		anim.danceButton = NguiButton("Dance", 3, -2, stagePanel, () => { anim.Dance(); menu.Dance(); }, "dance2");
+		menu.danceButton = anim.danceButton.GetComponent<UISprite>();
+		menu.coinIconCost = Sprite("CoinIconCost", "coin", 2, -1, stagePanel, false).gameObject;
+		menu.coinCost = Label("CoinCost", "", 3, -1, stagePanel);
+		anim.backLevelButton = NguiButton("BackLevel", 5, -3, stagePanel, () => { anim.BackLevel(); menu.MoveCatToOriginLeft(); });
+		menu.containerGameMode = Obj("GameMode", 3, -4, 0, stagePanel);
+		menu.gameModesNames = new[] { "Sequences", "Blocks", "Endurance" };
+		menu.gameModeLabel = Label("GameModeLabel", "", 3, -4, menu.containerGameMode);
+		NguiButton("pase1GameMode", 1, -4, menu.containerGameMode, menu.pase1GameMode);
+		NguiButton("pase2GameMode", 5, -4, menu.containerGameMode, menu.pase2GameMode);
+
+		GameObject customize = Obj("CustomizePanel", 0, -3);
+		menu.bannerLabel = Label("Banner", "Coats", 0, -2, customize);
+		NguiButton("CoatsOrHats", 3, -2, customize, menu.CoatsOrHats);
+		anim.backCustomizeButton = NguiButton("BackCustomize", -5, -2, customize, () => { anim.BackCustomize(); menu.MoveCatToOriginUp(); shop.Back(); });
+		menu.coatContainer = Obj("Coats", 0, -4, 0, customize);
+		anim.coatWhite = NguiButton("White", -5, -4, menu.coatContainer, () => { anim.CoatWhite(); shop.White(); });
+		anim.coatBirman = NguiButton("Birman", -3, -4, menu.coatContainer, () => { anim.CoatBirman(); shop.Birman(); });
+		anim.coatPersian = NguiButton("Persian", -1, -4, menu.coatContainer, () => { anim.CoatPersian(); shop.Persian(); });
+		anim.coatDesert = NguiButton("Desert", 1, -4, menu.coatContainer, () => { anim.CoatDesert(); shop.Desert(); });
+		anim.coatMedieval = NguiButton("Medieval", 3, -4, menu.coatContainer, () => { anim.CoatMedieval(); shop.Medieval(); });
+		anim.coatAstronaut = NguiButton("Astronaut", 5, -4, menu.coatContainer, () => { anim.CoatAstronaut(); shop.Astronaut(); });
+		menu.hatContainer = Obj("Hats", 0, -4, 0, customize, false);
+		anim.hatNoHat = NguiButton("NoHat", -3, -4, menu.hatContainer, () => { anim.HatNoHat(); shop.NoHat(); });
+		anim.hatDesert = NguiButton("DesertHat", -1, -4, menu.hatContainer, () => { anim.HatDesert(); shop.DesertHat(); });
+		anim.hatMedieval = NguiButton("MedievalHat", 1, -4, menu.hatContainer, () => { anim.HatMedieval(); shop.MedievalHat(); });
+		anim.hatAstronaut = NguiButton("AstronautHat", 3, -4, menu.hatContainer, () => { anim.HatAStronaut(); shop.AstronautHat(); });
+		shop.coatCostText = Label("CoatCost", "", 4, -5, customize);
+		shop.coinCoatIcon = Sprite("CoinCoatIcon", "coin", 3, -5, customize, false).gameObject;
+		shop.candado = Sprite("Lock", "candado", 0, 0, customize, false).gameObject;
+		anim.buyButton = shop.buyCoat = NguiButton("BuyCoat", 5, -5, customize, () => { anim.Buy(); shop.BuyCoat(); }, null, false);
+	}
+
+	/// <summary>The menu cat, turned to face the camera, with its coats, hats and face.</summary>
+	static TextureSeter Cat (float z, out ExpresionManager face)
+	{
+		GameObject gato = Obj("Gato", 0, 0, z);
+		gato.transform.rotation = Quaternion.Euler(0, 180, 0);
+		TextureSeter seter = Add<TextureSeter>(gato);
+		seter.earL = Add<Renderer>(Obj("EarL", -0.5f, 1.5f, z, gato));
+		seter.earR = Add<Renderer>(Obj("EarR", 0.5f, 1.5f, z, gato));
+		seter.head = Add<Renderer>(Obj("Head", 0, 1, z, gato));
+		seter.body = Add<Renderer>(Obj("Body", 0, 0, z, gato));
+		seter.whiteHead = Mat("whiteHead");
+		seter.whiteBody = Mat("whiteBody");
+		seter.persianHead = Mat("persianHead");
+		seter.persianBody = Mat("persianBody");
+		seter.birmHead = Mat("birmanHead");
+		seter.birmBody = Mat("birmanBody");
+		seter.desertHead = Mat("desertHead");
+		seter.desertBody = Mat("desertBody");
+		seter.medievalHead = Mat("medievalHead");
+		seter.medievalBody = Mat("medievalBody");
+		seter.astronautHead = Mat("astronautHead");
+		seter.astronautBody = Mat("astronautBody");
+		seter.desertHat = Obj("DesertHatModel", 0, 2, z, gato, false);
+		seter.medievalHat = Obj("MedievalHatModel", 0, 2, z, gato, false);
+		seter.astronautHat = Obj("AstronautHatModel", 0, 2, z, gato, false);
+		face = Face(Obj("Face", 0, 1, z - 0.1f, gato));
+		return seter;
 	}
 
 	/// <summary>The player's face: five faces (blink, happy, purr, surprise, normal) for each coat.</summary>

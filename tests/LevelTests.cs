@@ -111,6 +111,8 @@ public class LevelTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("HighScoreLevel1"));
 		Assert.NotNull(GameObject.Find("Overlay"));
 		Assert.NotNull(GameObject.Find("AdsButton"));
+		Do("click Home", "wait 1");
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]

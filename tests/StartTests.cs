@@ -10,7 +10,8 @@ public class StartTests : Play
 		Host.Start("Splash");
 		Do("wait 1.4");
 		Assert.Equal("Splash", Application.loadedLevelName);
-		Assert.Contains("Scene Menu is missing", Do("wait 0.2"));
+		Do("wait 0.2");
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]
