@@ -13,6 +13,7 @@ public static class Scenes
 		Engine.scenes["Splash"] = Splash;
 		foreach (string level in new[] { "Level1", "Level2", "Level3" }) Engine.scenes[level] = Level;
 		Engine.scenes["Menu"] = Menu;
+		Engine.scenes["MenuClassic"] = MenuClassic;
 	}
 
 	static void Splash ()
@@ -190,6 +191,91 @@ public static class Scenes
 		shop.coinCoatIcon = Sprite("CoinCoatIcon", "coin", 3, -5, customize, false).gameObject;
 		shop.candado = Sprite("Lock", "candado", 0, 0, customize, false).gameObject;
 		anim.buyButton = shop.buyCoat = NguiButton("BuyCoat", 5, -5, customize, () => { anim.Buy(); shop.BuyCoat(); }, null, false);
+	}
+
+	/// <summary>The menu drawn with GUIText and GUITexture, driven by Button.press.</summary>
+	static void MenuClassic ()
+	{
+		Begin();
+		Add<GoogleAnalytics>(Obj("GoogleAnalytics"));
+		ExpresionManager face;
+		TextureSeter seter = Cat(-3, out face);
+		CoinManager coins = Add<CoinManager>(Obj("Coins", 6, 4));
+		coins.monedas = Add<UILabel>(coins.gameObject);
+		Menu menu = Add<Menu>(Obj("Menu"));
+		Speaker(menu.gameObject, "buy", 1);
+		TextureSelector shop = Add<TextureSelector>(Obj("Customizer"));
+		Speaker(shop.gameObject, "buy", 1);
+		shop.textureSeter = menu.textureSeter = seter;
+		shop.expresion = face;
+		shop.coinManager = menu.coinManager = coins;
+		menu.gato = seter.transform;
+		menu.textureSelector = shop;
+		menu.ShopContainer = Obj("ShopComingSoon", 0, 0, 0, null, false);
+		Add<ShopComingSoon>(menu.ShopContainer);
+		Add<GUIText>(menu.ShopContainer).text = "Coming soon";
+		ClassicButton("Back", -5, 4, null);
+
+		GameObject title = Obj("Container1");
+		menu.container1 = title.transform;
+		menu.play = ClassicButton("Play", 0, -2, title).transform;
+		menu.customize = ClassicButton("Customize", -2, -3, title).transform;
+		menu.shop = ClassicButton("Shop", 2, -3, title).transform;
+
+		GameObject customize = Obj("Container2", 0, -1);
+		menu.container2 = customize.transform;
+		menu.coatText = Text("CoatText", "Coats", 0, -2, customize);
+		ClassicButton("Pase5", -2, -2, customize);
+		ClassicButton("Pase6", 2, -2, customize);
+		menu.coatContainer = Obj("Coats", 0, -4, 0, customize);
+		menu.hatContainer = Obj("Hats", 0, -4, 0, customize, false);
+		string[] coats = { "White", "Birman", "Persian", "Desert", "Medieval", "Astronaut" };
+		for (int i = 0; i < coats.Length; i++) ClassicButton(coats[i], 2 * i - 5, -4, menu.coatContainer);
+		string[] hats = { "NoHat", "DesertHat", "MedievalHat", "AstronautHat" };
+		for (int i = 0; i < hats.Length; i++) ClassicButton(hats[i], 2 * i - 3, -4, menu.hatContainer);
+		shop.coatCostText = Text("CoatCost", "", 4, -5, customize);
+		shop.coinCoatIcon = Picture("CoinCoatIcon", "coin", 3, -5, customize, false);
+		shop.candado = Picture("Lock", "candado", 0, 0, customize, false);
+		shop.buyCoat = ClassicButton("BuyCoat", 5, -5, customize, false);
+
+		GameObject stagePanel = Obj("Container3", 0, 1);
+		menu.container3 = stagePanel.transform;
+		menu.levelsNames = stages;
+		menu.levelTexture = new[] { Tex("iconoegipto"), Tex("iconomedievals"), Tex("iconoespaciasl") };
+		menu.levelText = Text("LevelText", "", 3, 2, stagePanel);
+		menu.levelIcon = Picture("LevelIcon", "iconoegipto", 3, 0, stagePanel).GetComponent<GUITexture>();
+		menu.gameMode = Text("GameModeText", "Sequences", 3, -4, stagePanel);
+		ClassicButton("Pase1", 1, 0, stagePanel);
+		ClassicButton("Pase2", 5, 0, stagePanel);
+		menu.danceTexture = Tex("dance");
+		menu.buyTexture = Tex("buy");
+		menu.danceButton = ClassicButton("Dance", 3, -2, stagePanel).GetComponent<GUITexture>();
+		menu.danceButton.texture = menu.danceTexture;
+		menu.coinIconCost = Picture("CoinIconCost", "coin", 2, -1, stagePanel, false);
+		menu.coinCost = Text("CoinCost", "", 3, -1, stagePanel);
+	}
+
+	static GUIText Text (string name, string text, float x, float y, GameObject parent)
+	{
+		GUIText t = Add<GUIText>(Obj(name, x, y, 0, parent));
+		t.text = text;
+		return t;
+	}
+
+	static GameObject Picture (string name, string texture, float x, float y, GameObject parent, bool active = true)
+	{
+		GameObject go = Obj(name, x, y, 0, parent, active);
+		go.transform.localScale = new Vector3(0.2f, 0.1f, 1);
+		Add<GUITexture>(go).texture = Tex(texture);
+		return go;
+	}
+
+	/// <summary>A GUITexture that raises Button.press with its name.</summary>
+	static GameObject ClassicButton (string name, float x, float y, GameObject parent, bool active = true)
+	{
+		GameObject go = Picture(name, name, x, y, parent, active);
+		Add<Button>(go);
+		return go;
 	}
 
 	/// <summary>The menu cat, turned to face the camera, with its coats, hats and face.</summary>
