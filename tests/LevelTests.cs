@@ -32,6 +32,23 @@ public class LevelTests : Play
 		Copy((Turn()[0] + 1) % 3);
 	}
 
+	/// <summary>Level3: two rounds right for 100 points, then the three misses of a game over.</summary>
+	void ScoreAHundredAndLose ()
+	{
+		Host.Start("Level3");
+		Copy(Turn());
+		Copy(Turn());
+		Lose();
+	}
+
+	void Lose ()
+	{
+		Miss();
+		Miss();
+		Miss();
+		Do("wait 1");
+	}
+
 	/// <summary>Copies rounds right until a block is full; returns what the last round printed.</summary>
 	string Block ()
 	{
@@ -95,14 +112,8 @@ public class LevelTests : Play
 	public void TheLastMissEndsTheGameWithCoinsAndTheLevelsHighScore ()
 	{
 		PlayerPrefs.SetInt("Monedas", 7);
-		Host.Start("Level3");
-		Copy(Turn());
-		Copy(Turn());
-		Miss();
-		Miss();
-		Miss();
+		ScoreAHundredAndLose();
 		Assert.Equal("Game Over", message);
-		Do("wait 1");
 		Assert.Equal("+ 1", gui.coinsAdded.text);
 		Assert.Equal("= 8", gui.coinsTotal.text);
 		Assert.Equal(8, PlayerPrefs.GetInt("Monedas"));
@@ -118,13 +129,7 @@ public class LevelTests : Play
 	[Fact]
 	public void TheGameOverButtonsDoubleTheCoinsAndReplayWithOrWithoutAnAd ()
 	{
-		Host.Start("Level3");
-		Copy(Turn());
-		Copy(Turn());
-		Miss();
-		Miss();
-		Miss();
-		Do("wait 1");
+		ScoreAHundredAndLose();
 		string ad = Do("click AdsButton", "wait 1");
 		Assert.Contains("[ad] interstitial shown", ad);
 		Assert.Contains("[analytics] Video Publicitario", ad);
@@ -139,10 +144,8 @@ public class LevelTests : Play
 		Assert.Equal("0", gui.score.text);
 		Assert.Equal("100", gui.highScore.text);
 		Assert.NotNull(GameObject.Find("Vida3"));
-		Miss();
-		Miss();
-		Miss();
-		Assert.Contains("[ad] interstitial shown", Do("wait 1", "click Replay", "wait 1"));
+		Lose();
+		Assert.Contains("[ad] interstitial shown", Do("click Replay", "wait 1"));
 		Assert.Null(GameObject.Find("GameOver"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Monedas"));
 		Assert.Equal(100, PlayerPrefs.GetInt("HighScoreLevel3"));
