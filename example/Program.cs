@@ -10,11 +10,12 @@ public static class Host
 {
 	/// <summary>The NGUI buttons' bindings: what each button object calls when clicked.</summary>
 	public static readonly Dictionary<GameObject, Action> buttons = new Dictionary<GameObject, Action>();
+	const string help = "Commands: click NAME, key NAME, wait SECONDS, show, quit";
 
 	public static void Main (string[] args)
 	{
 		Start(args.Length > 0 ? args[0] : "Splash");
-		Console.WriteLine("Commands: click NAME, key NAME, wait SECONDS, show, quit");
+		Console.WriteLine(help);
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Do(line);
 	}
@@ -69,7 +70,7 @@ public static class Host
 			case "":
 				break;
 			default:
-				Console.WriteLine("Commands: click NAME, key NAME, wait SECONDS, show, quit");
+				Console.WriteLine(help);
 				break;
 		}
 	}
