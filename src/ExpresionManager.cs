@@ -86,21 +86,21 @@ public class ExpresionManager : MonoBehaviour {
 	    // it.
 	    CancelInvoke();
 		cara.mainTexture = currentCoat[1];
-        Invoke("SetBlink", 0.5f);
+        InvokeRepeating("SetBlink", 0.5f, 1.8f);
 	}
 
 	public void SetPurr()
 	{
 	    CancelInvoke();
 		cara.mainTexture = currentCoat[2];
-        Invoke("SetBlink", 1f);
+        InvokeRepeating("SetBlink", 1f, 1.8f);
 	}
 
 	public void SetSurprise()
 	{
 		CancelInvoke();
 		cara.mainTexture = currentCoat[3];
-		Invoke("SetBlink", 0.5f);
+		InvokeRepeating("SetBlink", 0.5f, 1.8f);
 	}
 
 	public void SetNormal()
